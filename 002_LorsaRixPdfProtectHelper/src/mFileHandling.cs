@@ -1,0 +1,334 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using static Microsoft.VisualBasic.Conversion;
+using static Microsoft.VisualBasic.Information;
+using LorsaRix;
+using LorsaRix.PdfProtectHelper;
+namespace LorsaRix.PdfProtectHelper
+{
+	public static partial class mFileHandling
+	{
+		
+		
+		public static string ComputerName()
+		{
+			return System.Net.Dns.GetHostName();
+		}
+		
+		public static string ComputerUserName()
+		{
+			return System.Environment.UserName;
+		}
+		
+		public static string TrimServerDisplayName(string strURL)
+		{
+			string strComputerURL = Strings.LCase(strURL);
+			strComputerURL = Strings.Replace(strComputerURL, "http://", "", 1, -1, CompareMethod.Binary);
+			strComputerURL = Strings.Replace(strComputerURL, "https://", "", 1, -1, CompareMethod.Binary);
+			string functionReturnValue = fncClearEndSlash(strComputerURL);
+			return functionReturnValue;
+		}
+		
+		/// <summary>
+		/// Counts non-overlapping matches from left to right, so "aaaa" with "aa" gives 2, not 3.
+		/// An empty text or an empty search string returns 0.
+		/// </summary>
+		public static int StringCountOccurrences(string strText, string strFind, CompareMethod lngCompare = CompareMethod.Binary)
+		{
+			int functionReturnValue = 0;
+			if (Strings.Len(strText) != 0 && Strings.Len(strFind) != 0)
+			{
+				int lngInstrPosition = 1;
+				int lngOcc = 0;
+				do
+				{
+					// InStr is 1-based and returns 0 when nothing more is found, which ends the
+					// loop.
+					lngInstrPosition = Strings.InStr(lngInstrPosition, strText, strFind, lngCompare);
+					int lngDiag = lngInstrPosition;
+					if (lngInstrPosition > 0)
+					{
+						lngOcc = Convert.ToInt32(lngOcc + 1);
+						// Skipping past the whole match is what keeps the matches from
+						// overlapping.
+						lngInstrPosition = Convert.ToInt32(lngInstrPosition + Strings.Len(strFind));
+					}
+				} while (lngInstrPosition != 0);
+				functionReturnValue = lngOcc;
+			}
+			else
+			{
+				functionReturnValue = 0;
+			}
+			return functionReturnValue;
+		}
+		
+		/// <summary>
+		/// Makes up to 5 delete attempts and waits 1 second after each failure except the last, so
+		/// the worst case is about 4 seconds. Errors are swallowed. The result is whether the file
+		/// still exists, so true means the delete failed, and a file that is already missing
+		/// returns false at once.
+		/// </summary>
+		public static bool SafeFileDelete(string FileName)
+		{
+			int intErr = 10;
+			if (My.MyProject.Computer.FileSystem.FileExists(FileName))
+			{
+				intErr = 20;
+				int Count = 1;
+				do
+				{
+					intErr = 30;
+					try
+					{
+						intErr = 40;
+						My.MyProject.Computer.FileSystem.DeleteFile(FileName);
+						intErr = 50;
+						break;
+					}
+					catch (Exception ex)
+					{
+						Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex, intErr);
+						Exception err = ex;
+						intErr = 70;
+						if (Count == 5)
+						{
+							intErr = 80;
+							intErr = 90;
+						}
+						else
+						{
+							intErr = 100;
+							System.Threading.Thread.Sleep(1000);
+							intErr = 110;
+						}
+						intErr = 120;
+						Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
+					}
+					
+					intErr = 130;
+					Count = Convert.ToInt32(Count + 1);
+				} while (Count <= 5);
+				intErr = 140;
+			}
+			intErr = 150;
+			return My.MyProject.Computer.FileSystem.FileExists(FileName);
+		}
+		
+		/// <summary>
+		/// Uses a case-sensitive compare, so a source equal to the destination skips the copy. The
+		/// copy overwrites any existing destination and is tried up to 5 times, 1 second apart. The
+		/// result is true whenever the destination exists afterwards, including a file that was
+		/// already there.
+		/// </summary>
+		public static bool SafeFileCopy(string SourceFileName, string destinationFileName)
+		{
+			int intErr = 0;
+			if (Operators.CompareString(SourceFileName, destinationFileName, false) != 0)
+			{
+				intErr = 10;
+				if (My.MyProject.Computer.FileSystem.FileExists(SourceFileName))
+				{
+					intErr = 20;
+					int Count = 1;
+					do
+					{
+						intErr = 30;
+						try
+						{
+							My.MyProject.Computer.FileSystem.CopyFile(SourceFileName, destinationFileName, true);
+							intErr = 40;
+							intErr = 50;
+							break;
+						}
+						catch (Exception ex)
+						{
+							Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex, intErr);
+							Exception err = ex;
+							intErr = 70;
+							if (Count == 5)
+							{
+								intErr = 80;
+								intErr = 90;
+							}
+							else
+							{
+								intErr = 100;
+								System.Threading.Thread.Sleep(1000);
+								intErr = 110;
+							}
+							intErr = 120;
+							Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
+						}
+						
+						intErr = 130;
+						Count = Convert.ToInt32(Count + 1);
+					} while (Count <= 5);
+					intErr = 140;
+				}
+			}
+			intErr = 150;
+			return My.MyProject.Computer.FileSystem.FileExists(destinationFileName);
+		}
+		
+		/// <summary>
+		/// Up to 5 attempts, 1 second apart. My.Computer.FileSystem.RenameFile expects a bare file
+		/// name, not a path, as its second argument. The result is whether the old name still
+		/// exists, so false means the rename succeeded or the names were equal.
+		/// </summary>
+		public static bool SafeFileRename(string FileName, string strFinalPDFName)
+		{
+			int intErr = 0;
+			if (Operators.CompareString(FileName, strFinalPDFName, false) != 0)
+			{
+				intErr = 10;
+				if (My.MyProject.Computer.FileSystem.FileExists(FileName))
+				{
+					intErr = 20;
+					int Count = 1;
+					do
+					{
+						intErr = 30;
+						try
+						{
+							My.MyProject.Computer.FileSystem.RenameFile(FileName, strFinalPDFName);
+							intErr = 50;
+							break;
+						}
+						catch (Exception ex)
+						{
+							Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex, intErr);
+							Exception err = ex;
+							intErr = 70;
+							if (Count == 5)
+							{
+								intErr = 80;
+								intErr = 90;
+							}
+							else
+							{
+								intErr = 100;
+								System.Threading.Thread.Sleep(1000);
+								intErr = 110;
+							}
+							intErr = 120;
+							Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
+						}
+						
+						intErr = 130;
+						Count = Convert.ToInt32(Count + 1);
+					} while (Count <= 5);
+					intErr = 140;
+				}
+			}
+			intErr = 150;
+			return My.MyProject.Computer.FileSystem.FileExists(FileName);
+		}
+		
+		/// <summary>
+		/// Opens the file for read and write with no sharing. Any failure, including denied access,
+		/// is reported as in use. A missing file reports false.
+		/// </summary>
+		public static bool IsFileInUse(string sFile)
+		{
+			try
+			{
+				if (My.MyProject.Computer.FileSystem.FileExists(sFile))
+				{
+					// The stream is opened only to test the lock and is closed again at once.
+					using (FileStream fs = new FileStream(sFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+					{
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
+				Exception e = ex;
+				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
+				return true;
+			}
+			
+			return false;
+		}
+		
+		/// <summary>
+		/// Uses 1024-based units with two decimals and the current culture's number format. For
+		/// example, 1536 gives "1.50 KB" and 1048576 gives "1.00 MB". Values under 1024 also get
+		/// two decimals, so 5 gives "5.00 bytes". Any exception yields an empty string.
+		/// </summary>
+		public static string GetFileSizeFromBytes(ulong BytesCaller)
+		{
+			try
+			{
+				const double GB = 1024 * 1024 * 1024;
+				const double KB = 1024;
+				const double MB = KB * KB;
+				const double TB = GB * KB;
+				string strResult = "";
+				if (BytesCaller >= TB)
+				{
+					double TBCaller = Convert.ToDouble(BytesCaller / TB);
+					strResult = Strings.FormatNumber(TBCaller, 2) + " TB";
+				}
+				else if (BytesCaller >= GB && BytesCaller <= TB - 1)
+				{
+					double GBCaller = Convert.ToDouble(BytesCaller / GB);
+					strResult = Strings.FormatNumber(GBCaller, 2) + " GB";
+				}
+				else if (BytesCaller >= MB && BytesCaller <= GB - 1)
+				{
+					double MBCaller = Convert.ToDouble(BytesCaller / MB);
+					strResult = Strings.FormatNumber(MBCaller, 2) + " MB";
+				}
+				else if (BytesCaller >= KB && BytesCaller <= MB - 1)
+				{
+					double KBCaller = Convert.ToDouble(BytesCaller / KB);
+					strResult = Strings.FormatNumber(KBCaller, 2) + " KB";
+				}
+				else if (BytesCaller >= 0 && BytesCaller <= KB - 1)
+				{
+					double BytesCallerCaller = Convert.ToDouble(BytesCaller);
+					strResult = Strings.FormatNumber(BytesCallerCaller, 2) + " bytes";
+				}
+				else
+				{
+					strResult = "";
+				}
+				return strResult;
+			}
+			catch (Exception ex)
+			{
+				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
+				Exception Ex = ex;
+				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
+				return "";
+			}
+			
+		}
+		
+		/// <summary>
+		/// Carries a progress caption, its maximum, an inner-progress flag and the file name as one
+		/// value.
+		/// </summary>
+		public struct ControlWithText
+		{
+			public string Text;
+			public int Maximum;
+			public bool blnInnerProgress;
+			public string FileName;
+			
+			public ControlWithText(string text, int max, bool blnInnerProgress, string strFileName)
+			{
+				Text = text;
+				Maximum = max;
+				this.blnInnerProgress = blnInnerProgress;
+				FileName = strFileName;
+			}
+		}
+		
+	}
+}
