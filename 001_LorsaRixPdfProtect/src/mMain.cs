@@ -46,7 +46,7 @@ namespace LorsaRix.PdfProtect
                 // Lets iTextSharp's PdfReader open source files that carry an owner password
                 // without supplying it. This is a process-wide static, so it must be set before
                 // any reader is created.
-                PdfReader.unethicalreading = true;
+                PdfReader.AllowOpenWithFullPermissions = true;
 
                 // Initialize the file tracking dictionary
                 mGlobal.PDFParameters.dicFiles = new Dictionary<string, mGlobal.cFileInfo>();

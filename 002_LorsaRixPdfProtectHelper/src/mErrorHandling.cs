@@ -22,5 +22,15 @@ namespace LorsaRix.PdfProtectHelper
 		/// </summary>
 		public static string strErrorMessage;
 		
+		/// <summary>
+		/// Shows the error in the shared report window instead of letting it end the program.
+		/// </summary>
+		public static void subGlobalErrorHandler(string strDescription, long lngNumber, int intLine, string strProcedure)
+		{
+			strErrorMessage = "Error " + Conversions.ToString(lngNumber) + " in " + strProcedure + " (line " + Conversions.ToString(intLine) + "):" + "\r\n" + strDescription;
+			fErrorReport.txtError.Text = strErrorMessage;
+			fErrorReport.ShowDialog();
+		}
+		
 	}
 }

@@ -23,6 +23,94 @@ namespace LorsaRix.PdfProtectHelper
 			return System.Environment.UserName;
 		}
 		
+		/// <summary>
+		/// The part after the last separator; paths may hold either "\\" or "/".
+		/// </summary>
+		public static string fncGetFileName(string strPath)
+		{
+			return strPath.Substring(strPath.LastIndexOfAny(PATH_SEPARATORS) + 1);
+		}
+		
+		/// <summary>
+		/// The part before the last separator, or an empty string for a bare file name.
+		/// </summary>
+		public static string fncGetFolderPath(string strPath)
+		{
+			int intSeparator = strPath.LastIndexOfAny(PATH_SEPARATORS);
+			return intSeparator < 0 ? "" : strPath.Substring(0, Math.Max(intSeparator, 1));
+		}
+		
+		public static string GetFileNameWithoutExtension(string strPath)
+		{
+			string strFileName = fncGetFileName(strPath);
+			int intDot = strFileName.LastIndexOf('.');
+			return intDot <= 0 ? strFileName : strFileName.Substring(0, intDot);
+		}
+		
+		/// <summary>
+		/// The extension with its dot, such as ".pdf", or an empty string when there is none.
+		/// </summary>
+		public static string GetExtensionNameFromFileName(string strPath)
+		{
+			string strFileName = fncGetFileName(strPath);
+			int intDot = strFileName.LastIndexOf('.');
+			return intDot <= 0 ? "" : strFileName.Substring(intDot);
+		}
+		
+		public static string GetExtensionNameWithoutDotFromFileName(string strPath)
+		{
+			return GetExtensionNameFromFileName(strPath).TrimStart('.');
+		}
+		
+		public static bool IsPdfFile(string strPath)
+		{
+			return string.Equals(GetExtensionNameFromFileName(strPath), mGlobal.CONST_PDF_EXTENSION, StringComparison.OrdinalIgnoreCase);
+		}
+		
+		public static string fncClearEndSlash(string strPath)
+		{
+			return strPath.TrimEnd(PATH_SEPARATORS);
+		}
+		
+		/// <summary>
+		/// Names longer than 30 characters are cut to 27 and end in "...".
+		/// </summary>
+		public static string GetFileName30characters(string strFileName)
+		{
+			return Strings.Len(strFileName) > 30 ? Strings.Left(strFileName, 27) + "..." : strFileName;
+		}
+		
+		/// <summary>
+		/// Turns the %XX escapes that stand for characters a Windows file name cannot hold back
+		/// into those characters for display.
+		/// </summary>
+		public static string DecodeWindowFileName(string strFileName)
+		{
+			return Uri.UnescapeDataString(strFileName);
+		}
+		
+		public static string GetAppFolderPath()
+		{
+			return AppDomain.CurrentDomain.BaseDirectory;
+		}
+		
+		/// <summary>
+		/// Opens a file or an address with the user's default program; on Unix through xdg-open.
+		/// </summary>
+		public static void ExecuteShell(string strPath)
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				System.Diagnostics.Process.Start("xdg-open", "\"" + strPath + "\"");
+			}
+			else
+			{
+				System.Diagnostics.Process.Start(strPath);
+			}
+		}
+		
+		private static readonly char[] PATH_SEPARATORS = new char[] { '\\', '/' };
+		
 		public static string TrimServerDisplayName(string strURL)
 		{
 			string strComputerURL = Strings.LCase(strURL);

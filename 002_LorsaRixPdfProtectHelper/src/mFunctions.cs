@@ -24,6 +24,31 @@ namespace LorsaRix.PdfProtectHelper
 			return Microsoft.VisualBasic.Conversion.Int((Upperbound - Lowerbound) * Microsoft.VisualBasic.VBMath.Rnd() + Lowerbound);
 		}
 		
+		/// <summary>
+		/// VB's null-to-default: a null or DBNull value becomes the empty value of the given type
+		/// ("" for text, False for Boolean, the zero date for Date, 0 for numbers); any other
+		/// value comes back as it is.
+		/// </summary>
+		public static object fNZ(object varValue, VariantType vtType)
+		{
+			if (varValue != null && !Convert.IsDBNull(varValue))
+			{
+				return varValue;
+			}
+			switch (vtType)
+			{
+				case VariantType.String:
+				case VariantType.Char:
+					return "";
+				case VariantType.Boolean:
+					return false;
+				case VariantType.Date:
+					return new DateTime();
+				default:
+					return 0;
+			}
+		}
+		
 		public static long fileVersionLong()
 		{
 			return Microsoft.VisualBasic.CompilerServices.Conversions.ToLong(Strings.Replace(fncAppVersion(), ".", "", 1, -1, CompareMethod.Binary));

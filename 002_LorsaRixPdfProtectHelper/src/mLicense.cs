@@ -24,6 +24,44 @@ namespace LorsaRix.PdfProtectHelper
 			}
 		}
 		
+		/// <summary>
+		/// Marks the license state of this process: registered, or the free edition.
+		/// </summary>
+		public static void subMarkItem(bool blnLicensed)
+		{
+			blnRegistered = blnLicensed;
+			blnEval = !blnLicensed;
+			if (!blnLicensed)
+			{
+				strLicensedKey = "";
+				strDateActivated = "";
+			}
+		}
+		
+		/// <summary>
+		/// Only the maker's licence service can confirm a stored license key, and none answers
+		/// here, so a stored license is never accepted and the free edition stays marked.
+		/// </summary>
+		public static void subGetLicense()
+		{
+			subMarkItem(false);
+		}
+		
+		/// <summary>
+		/// The support subscription is checked with the licence service, which confirms none here.
+		/// </summary>
+		public static void subCheckSupportSubscription()
+		{
+			MessageBox.Show(LANG_SUPPORT_NOT_VALID, mGlobal.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+		
+		private const string LANG_SUPPORT_NOT_VALID = "No valid support subscription was found for this copy.";
+		
+		public static DateTime GetInstallationFolderCreationDate()
+		{
+			return System.IO.Directory.GetCreationTime(mFileHandling.GetAppFolderPath());
+		}
+		
 		public static bool IsTrialOver()
 		{
 			bool functionReturnValue = false;

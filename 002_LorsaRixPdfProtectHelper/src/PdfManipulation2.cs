@@ -1,0 +1,33 @@
+using System.IO;
+using iTextSharp.text.pdf;
+
+namespace LorsaRix.PdfProtectHelper
+{
+	public class PdfManipulation2
+	{
+		/// <summary>
+		/// The encryption every protected file gets.
+		/// </summary>
+		public const int ENCRYPTION_TYPE = PdfWriter.ENCRYPTION_AES_128;
+
+		/// <summary>
+		/// Writes strOutputPdf as strSourcePdf encrypted with the two passwords and the iTextSharp
+		/// permission mask. An empty permissions password lets iTextSharp choose a random one.
+		/// </summary>
+		public void SetSecurityPasswords(string strSourcePdf, string strOutputPdf, string strOpenPassword, string strPermissionsPassword, int intPermissions)
+		{
+			PdfReader objReader = new PdfReader(strSourcePdf);
+			try
+			{
+				using (FileStream objOutput = new FileStream(strOutputPdf, FileMode.Create))
+				{
+					PdfEncryptor.Encrypt(objReader, objOutput, ENCRYPTION_TYPE, strOpenPassword, strPermissionsPassword, intPermissions);
+				}
+			}
+			finally
+			{
+				objReader.Close();
+			}
+		}
+	}
+}
