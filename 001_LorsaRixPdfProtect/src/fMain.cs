@@ -1463,8 +1463,8 @@ namespace LorsaRix.PdfProtect
             {
                 // License check runs before any UI settings are read; if the user dismisses the
                 // nag dialog without a valid license, CheckLicense returns false and
-                // Application.Exit is requested, but Exit only posts the shutdown, so the second
-                // try block below still runs ReadUISettings for this load.
+                // Application.Exit is posted to run after this load, so the second try block
+                // below still runs ReadUISettings before the closing form saves them.
                 LicensingLibrary license = new LicensingLibrary(_productCode, _productName, _webSite, string.Empty, string.Empty);
                 license.TrialDays = _trialDays;
                 license.CheckLicense();
@@ -1473,7 +1473,7 @@ namespace LorsaRix.PdfProtect
                     new frmNag(license, "http://vendor.example").ShowDialog(this);
                     if (!license.CheckLicense())
                     {
-                        Application.Exit();
+                        BeginInvoke(new MethodInvoker(Application.Exit));
                     }
 
                     if (license.LicensedUser)
