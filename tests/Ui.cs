@@ -38,13 +38,31 @@ namespace LorsaRix.PdfProtect.Tests
 
         public class Step
         {
-            public Type FormType;
+            public string Name;
+            public Func<Form, bool> Match;
             public Action<Form> Act;
         }
 
         public static Step When<T>(Action<T> act) where T : Form
         {
-            return new Step { FormType = typeof(T), Act = f => act((T)f) };
+            return new Step { Name = typeof(T).Name, Match = f => f is T, Act = f => act((T)f) };
+        }
+
+        /// <summary>A step for a plain form of the framework's, known by its title.</summary>
+        public static Step WhenTitled(string title, Action<Form> act)
+        {
+            return new Step { Name = title, Match = f => f.Text == title, Act = act };
+        }
+
+        public static T Find<T>(Control parent, Func<T, bool> match = null) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T found && (match == null || match(found))) return found;
+                T inner = Find(child, match);
+                if (inner != null) return inner;
+            }
+            return null;
         }
 
         /// <summary>Runs body on the UI thread with the steps, and throws what went wrong.</summary>
@@ -70,7 +88,7 @@ namespace LorsaRix.PdfProtect.Tests
                     List<Form> open = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
                     Step next = queue.Count > 0 ? queue.Peek() : null;
                     Form report = open.FirstOrDefault(f => f is frmErrorReport);
-                    if (report != null && (next == null || next.FormType != typeof(frmErrorReport)))
+                    if (report != null && (next == null || !next.Match(report)))
                     {
                         fail(new Exception("Error report: " + ((frmErrorReport)report).txtError.Text));
                         return;
@@ -78,10 +96,10 @@ namespace LorsaRix.PdfProtect.Tests
                     if (next == null) return;
                     if (DateTime.Now > deadline)
                     {
-                        fail(new TimeoutException("No " + next.FormType.Name + " was shown."));
+                        fail(new TimeoutException("No " + next.Name + " was shown."));
                         return;
                     }
-                    Form target = open.LastOrDefault(f => next.FormType.IsInstanceOfType(f));
+                    Form target = open.LastOrDefault(next.Match);
                     if (target == null) return;
                     queue.Dequeue();
                     deadline = DateTime.Now.AddSeconds(60);
@@ -104,7 +122,7 @@ namespace LorsaRix.PdfProtect.Tests
                 {
                     timer.Stop();
                     timer.Dispose();
-                    if (error == null && queue.Count > 0) error = new Exception("Steps left: " + string.Join(", ", queue.Select(q => q.FormType.Name)));
+                    if (error == null && queue.Count > 0) error = new Exception("Steps left: " + string.Join(", ", queue.Select(q => q.Name)));
                     done.Set();
                 }
             });
