@@ -101,7 +101,7 @@ namespace LorsaRix.PdfProtect.Tests
         public void RemoveSelectAllNoneCheckAllAndClearList()
         {
             string folder = Ui.NewFolder();
-            string[] files = new[] { "1.pdf", "2.pdf", "3.pdf" }.Select(n => MakeFile(folder, n, 5)).ToArray();
+            string[] files = new[] { "1.pdf", "2.pdf", "3.pdf", "4.pdf" }.Select(n => MakeFile(folder, n, 5)).ToArray();
             int afterRemove = 0, selectedAll = 0, selectedNone = 0, checkedAfterHeader = -1, afterDeleteKey = -1, afterClear = -1;
             string status = null;
             Ui.StartProgram(f =>
@@ -117,14 +117,15 @@ namespace LorsaRix.PdfProtect.Tests
                 f.lblFolderName.Checked = false;
                 checkedAfterHeader = f.lvFiles.CheckedItems.Count;
                 f.lvFiles.Items[0].Selected = true;
+                f.lvFiles.Items[1].Selected = true;
                 Ui.Call(f, "lvEmails_KeyDown", f.lvFiles, new KeyEventArgs(Keys.Delete));
                 afterDeleteKey = f.lvFiles.Items.Count;
                 f.cmdClearList.PerformClick();
                 afterClear = f.lvFiles.Items.Count;
                 status = f.lblPSTsOpened.Text;
             });
-            Assert.Equal(2, afterRemove);
-            Assert.Equal(2, selectedAll);
+            Assert.Equal(3, afterRemove);
+            Assert.Equal(3, selectedAll);
             Assert.Equal(0, selectedNone);
             Assert.Equal(0, checkedAfterHeader);
             Assert.Equal(1, afterDeleteKey);

@@ -36,7 +36,7 @@ namespace LorsaRix.PdfProtect.Tests
             return path;
         }
 
-        public static void SaveProfile(string name, mSecurityWatermark.sPDFSecurity profile)
+        internal static void SaveProfile(string name, mSecurityWatermark.sPDFSecurity profile)
         {
             mTemplatesSecurity.SaveTemplateSecurity(Path.Combine(mSecurityWatermark.GetTemplatesFolder(), name + ".sprofile"), profile);
         }

@@ -133,7 +133,7 @@ namespace LorsaRix.PdfProtect
             MaximizeBox = false;
             MinimizeBox = false;
             Name = "frmSecurity";
-            StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             GroupBox1.ResumeLayout(false);
             this.ResumeLayout(false);
         }
