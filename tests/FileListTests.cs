@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -95,6 +96,29 @@ namespace LorsaRix.PdfProtect.Tests
                 names = Names(f);
             });
             Assert.Equal(new[] { "one.pdf", "two.pdf" }, names.OrderBy(n => n));
+        }
+
+        [Fact]
+        public void DroppingListedItemsOnAnotherItemPutsThemBeforeIt()
+        {
+            string folder = Ui.NewFolder();
+            string[] files = new[] { "a.pdf", "b.pdf", "c.pdf" }.Select(n => MakeFile(folder, n, 5)).ToArray();
+            string[] names = null;
+            string key = null;
+            Ui.StartProgram(f =>
+            {
+                Ui.Call(f, "ListEmailsInLV", new object[] { files });
+                f.lvFiles.Items[2].Selected = true;
+                Rectangle target = f.lvFiles.Items[0].Bounds;
+                Cursor.Position = f.lvFiles.PointToScreen(new Point(target.X + 20, target.Y + target.Height / 2));
+                DataObject drag = new DataObject(f.lvFiles.SelectedItems);
+                Ui.Call(f, "lvFiles_DragDrop", f.lvFiles, new DragEventArgs(drag, 0, Cursor.Position.X, Cursor.Position.Y, DragDropEffects.Move, DragDropEffects.Move));
+                names = Names(f);
+                key = f.lvFiles.Items[0].Name;
+            });
+            // The drag source then takes the selected originals out.
+            Assert.Equal(new[] { "c.pdf", "a.pdf", "b.pdf", "c.pdf" }, names);
+            Assert.Equal(files[2], key);
         }
 
         [Fact]
