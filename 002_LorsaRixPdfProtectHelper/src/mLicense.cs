@@ -31,11 +31,6 @@ namespace LorsaRix.PdfProtectHelper
 		{
 			blnRegistered = blnLicensed;
 			blnEval = !blnLicensed;
-			if (!blnLicensed)
-			{
-				strLicensedKey = "";
-				strDateActivated = "";
-			}
 		}
 		
 		/// <summary>
@@ -52,10 +47,8 @@ namespace LorsaRix.PdfProtectHelper
 		/// </summary>
 		public static void subCheckSupportSubscription()
 		{
-			MessageBox.Show(LANG_SUPPORT_NOT_VALID, mGlobal.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			MessageBox.Show("No valid support subscription was found for this copy.", mGlobal.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
-		
-		private const string LANG_SUPPORT_NOT_VALID = "No valid support subscription was found for this copy.";
 		
 		public static DateTime GetInstallationFolderCreationDate()
 		{
