@@ -6,13 +6,8 @@ namespace LorsaRix.PdfProtectHelper
 	public class PdfManipulation2
 	{
 		/// <summary>
-		/// The encryption every protected file gets.
-		/// </summary>
-		public const int ENCRYPTION_TYPE = PdfWriter.ENCRYPTION_AES_128;
-
-		/// <summary>
 		/// Writes strOutputPdf as strSourcePdf encrypted with the two passwords and the iTextSharp
-		/// permission mask. An empty permissions password lets iTextSharp choose a random one.
+		/// permission mask, in 128-bit AES. An empty permissions password lets iTextSharp choose a random one.
 		/// </summary>
 		public void SetSecurityPasswords(string strSourcePdf, string strOutputPdf, string strOpenPassword, string strPermissionsPassword, int intPermissions)
 		{
@@ -21,7 +16,7 @@ namespace LorsaRix.PdfProtectHelper
 			{
 				using (FileStream objOutput = new FileStream(strOutputPdf, FileMode.Create))
 				{
-					PdfEncryptor.Encrypt(objReader, objOutput, ENCRYPTION_TYPE, strOpenPassword, strPermissionsPassword, intPermissions);
+					PdfEncryptor.Encrypt(objReader, objOutput, PdfWriter.ENCRYPTION_AES_128, strOpenPassword, strPermissionsPassword, intPermissions);
 				}
 			}
 			finally
