@@ -55,6 +55,8 @@ namespace LorsaRix.PdfProtect.Tests
             {
                 SaveProfile("Test profile", profile);
                 Ui.Call(f, "ListEmailsInLV", new object[] { files });
+                // The user's window manager gives the main window the focus.
+                Ui.Xdotool("windowfocus --sync " + f.Handle).WaitForExit();
                 f.cmdCombineToOnePdf.PerformClick();
                 after?.Invoke(f);
             }, new[] { Ui.When<fSaveFilesAsPdf>(d =>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -134,6 +135,12 @@ namespace LorsaRix.PdfProtect.Tests
         public static void StartProgram(Action<fMain> inMainWindow, params Step[] more)
         {
             Run(mMain.Main, new[] { When<LorsaRix.Licensing.frmNag>(n => n.cmdContinue.PerformClick()), When<fMain>(f => { inMainWindow(f); f.Close(); }) }.Concat(more).ToArray());
+        }
+
+        /// <summary>Starts xdotool on the tests' display, as the user's mouse or window manager acts.</summary>
+        public static Process Xdotool(string commands)
+        {
+            return Process.Start(new ProcessStartInfo("xdotool", commands) { UseShellExecute = false });
         }
 
         /// <summary>Calls one of a form's own private handlers or methods.</summary>

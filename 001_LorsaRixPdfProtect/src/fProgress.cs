@@ -95,7 +95,9 @@ namespace LorsaRix.PdfProtect
 
         private void BackgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            Close();
+            // Ending the modal loop by its result: Mono ignores Close() while another modal
+            // window (fMain) is the active one.
+            DialogResult = DialogResult.OK;
         }
 
         private void cmdCancel_Click(object sender, EventArgs e)
