@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -99,26 +100,37 @@ namespace LorsaRix.PdfProtect.Tests
         }
 
         [Fact]
-        public void DroppingListedItemsOnAnotherItemPutsThemBeforeIt()
+        public void DraggingAListedFileOntoAnotherMovesItBeforeIt()
         {
             string folder = Ui.NewFolder();
             string[] files = new[] { "a.pdf", "b.pdf", "c.pdf" }.Select(n => MakeFile(folder, n, 5)).ToArray();
             string[] names = null;
-            string key = null;
-            Ui.StartProgram(f =>
+            string key = null, size = null;
+            Process drag = null;
+            // The program's own loop runs the drag: c.pdf is pressed, dragged onto a.pdf and
+            // released, then the empty part of the list is clicked.
+            Ui.Run(mMain.Main, Ui.When<LorsaRix.Licensing.frmNag>(n => n.cmdContinue.PerformClick()), Ui.When<fMain>(f =>
             {
                 Ui.Call(f, "ListEmailsInLV", new object[] { files });
-                f.lvFiles.Items[2].Selected = true;
-                Rectangle target = f.lvFiles.Items[0].Bounds;
-                Cursor.Position = f.lvFiles.PointToScreen(new Point(target.X + 20, target.Y + target.Height / 2));
-                DataObject drag = new DataObject(f.lvFiles.SelectedItems);
-                Ui.Call(f, "lvFiles_DragDrop", f.lvFiles, new DragEventArgs(drag, 0, Cursor.Position.X, Cursor.Position.Y, DragDropEffects.Move, DragDropEffects.Move));
-                names = Names(f);
-                key = f.lvFiles.Items[0].Name;
-            });
-            // The drag source then takes the selected originals out.
-            Assert.Equal(new[] { "c.pdf", "a.pdf", "b.pdf", "c.pdf" }, names);
+                Point from = Centre(f, 2), to = Centre(f, 0), empty = f.lvFiles.PointToScreen(new Point(f.lvFiles.Width / 2, f.lvFiles.Height - 30));
+                drag = Ui.Xdotool($"mousemove {from.X} {from.Y} mousedown 1 sleep 0.2 mousemove {from.X} {from.Y - 6} sleep 0.2 mousemove {to.X} {to.Y + 6} sleep 0.2 mousemove {to.X} {to.Y} sleep 0.2 mouseup 1 sleep 0.3 mousemove {empty.X} {empty.Y} click 1 sleep 0.3");
+            }), new Ui.Step { Name = "the end of the drag", Match = f => f is fMain && drag.HasExited, Act = f =>
+            {
+                fMain main = (fMain)f;
+                names = Names(main);
+                key = main.lvFiles.Items[0].Name;
+                size = main.lvFiles.Items[0].SubItems[1].Text;
+                main.Close();
+            } });
+            Assert.Equal(new[] { "c.pdf", "a.pdf", "b.pdf" }, names);
             Assert.Equal(files[2], key);
+            Assert.Equal("5.00 bytes", size);
+        }
+
+        private static Point Centre(fMain f, int index)
+        {
+            Rectangle item = f.lvFiles.Items[index].Bounds;
+            return f.lvFiles.PointToScreen(new Point(item.X + 60, item.Y + item.Height / 2));
         }
 
         [Fact]

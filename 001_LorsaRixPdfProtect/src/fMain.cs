@@ -2036,9 +2036,12 @@ namespace LorsaRix.PdfProtect
                     {
                         string itemName = draggedItem.Name;
                         // Clones are inserted before the item under the cursor and keep the
-                        // original Name so they stay keyed by full path.
+                        // original Name so they stay keyed by full path; they are left unselected
+                        // (Mono's Clone copies the selection), so the drag source removes only the
+                        // originals.
                         insertedItem = listView.Items.Insert(hitItem.Index, (ListViewItem)draggedItem.Clone());
                         insertedItem.Name = itemName;
+                        insertedItem.Selected = false;
                     }
                 }
             }
@@ -2158,6 +2161,10 @@ namespace LorsaRix.PdfProtect
                             foreach (ListViewItem item in listView.SelectedItems)
                             {
                                 listView.Items.Remove(item);
+                                // The original then takes its clone's place: Mono's list still
+                                // holds the pressed item after the drag and reads it at the next
+                                // click.
+                                listView.Items[listView.Items.IndexOfKey(item.Name)] = item;
                             }
 
                             // hitItem is cleared so a later drag that does not land on an item
