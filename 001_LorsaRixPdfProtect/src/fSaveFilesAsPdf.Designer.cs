@@ -506,14 +506,12 @@ namespace LorsaRix.PdfProtect
                     return;
                 }
                
-                mGlobal.objGlobalSettings.FolderDestinationFolder = tbDestinationFolder.Text;
                 if (optOriginalFile.Checked)
                     mGlobal.objGlobalSettings.intOutputChoice = 0;
                 else if (optBackUpFile.Checked)
                     mGlobal.objGlobalSettings.intOutputChoice = 1;
                 else
                 {
-                    mGlobal.objGlobalSettings.intOutputChoice = 2;
                     if (Operators.CompareString(tbDestinationFolder.Text, "", false) == 0)
                     {
                         lblWarning.Text = "Please choose a destination folder where the processed PDF files will be saved. Click 'Browse' to continue.";
@@ -524,7 +522,9 @@ namespace LorsaRix.PdfProtect
                         lblWarning.Text = "The folder you had entered is not valid. Click 'Browse' to continue.";
                         return;
                     }
+                    mGlobal.objGlobalSettings.intOutputChoice = 2;
                 }
+                mGlobal.objGlobalSettings.FolderDestinationFolder = tbDestinationFolder.Text;
                 mGlobal.objGlobalSettings.DefaultTemplateSecurity1 = lbTemplatesSecurity.Text;
                 mGlobal.objGlobalSettings.intIgnorePassword = 0 - (chkIgnorePassword.Checked ? 1 : 0);
                 mGlobal.objGlobalSettings.intPDFGrayscale = 0 - (chkPDFGrayscale.Checked ? 1 : 0);
@@ -643,6 +643,7 @@ namespace LorsaRix.PdfProtect
                     try
                     {
                         fTemplateSecurity.Close();
+                        fTemplateSecurity.Dispose();
                     }
                     catch (Exception ex)
                     {
@@ -678,6 +679,7 @@ namespace LorsaRix.PdfProtect
                 try
                 {
                     fTemplateSecurity.Close();
+                    fTemplateSecurity.Dispose();
                 }
                 catch (Exception ex)
                 {
