@@ -1204,7 +1204,7 @@ namespace LorsaRix.PdfProtect
                     // order instead of being appended at the end.
                     if (m_SortingColumn != null)
                     {
-                        SortFilesList(m_SortingColumn.Index);
+                        lvFiles.Sort();
                     }
 
                     UpdateCount();
@@ -1263,8 +1263,7 @@ namespace LorsaRix.PdfProtect
                         if (mFileHandling.IsPdfFile(file.FullName))
                         {
                             // Reaching the trial limit sets limitReached, which also stops
-                            // recursion into subfolders; a cancel alone does not, so subfolders
-                            // are still scanned after Cancel.
+                            // recursion into subfolders; so does a cancel.
                             if (mLicense.IsTrialOver() && listCount >= 10)
                             {
                                 mLicense.subNagUpgradeToPaidVersion();
@@ -1303,7 +1302,7 @@ namespace LorsaRix.PdfProtect
                     cbCancelLoading.Visible = false;
                     if (m_SortingColumn != null)
                     {
-                        SortFilesList(m_SortingColumn.Index);
+                        lvFiles.Sort();
                     }
 
                     UpdateCount();
@@ -1312,13 +1311,18 @@ namespace LorsaRix.PdfProtect
                 subFolderPath = "";
                 // Subfolders are included only when the global setting is non-zero; each one is
                 // handled by a recursive call that resets blnCancelLoading and keeps its own
-                // listCount taken from the list at that moment.
+                // listCount taken from the list at that moment, so a cancel is checked before each.
                 if (mGlobal.objGlobalSettings.intIncludeSubFolders != 0)
                 {
                     if (!limitReached)
                     {
                         foreach (DirectoryInfo subFolder in folder.GetDirectories())
                         {
+                            if (blnCancelLoading)
+                            {
+                                break;
+                            }
+
                             subFolderPath = subFolder.FullName;
                             AddFolder(subFolderPath);
                         }
@@ -1501,7 +1505,7 @@ namespace LorsaRix.PdfProtect
                 ReadUISettings();
                 // m_SortingColumn is null on a fresh form, so the saved column is looked up by
                 // name; the saved order marker is flipped because SortFilesList toggles the arrow
-                // when it sorts, and ReadUISettings already ran one sort before this point.
+                // when it sorts, and the sort below turns it back to the saved order.
                 if (m_SortingColumn == null)
                 {
                     if (lvFiles.Columns.ContainsKey(mMain.objUISettings.SortingColumnName))
@@ -1522,6 +1526,7 @@ namespace LorsaRix.PdfProtect
                             }
 
                             m_SortingColumn.Text = prefix + m_SortingColumn.Text;
+                            SortFilesList(m_SortingColumn.Index);
                         }
                     }
                 }
