@@ -36,9 +36,9 @@ namespace LorsaRix.PdfProtect.Tests
                 f.cmdAddFiles.PerformClick();
                 f.cmdAddFiles.PerformClick();
                 rows = f.lvFiles.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
-                status = f.lblPSTsOpened.Text;
+                status = f.lblFilesInQueue.Text;
                 filter = f.OpenFileDialog1.Filter;
-                remembered = mMain.objUISettings.strPSTFolder;
+                remembered = mMain.objUISettings.strPdfFolder;
             },
                 Ui.WhenTitled("Open", d => ChooseFiles(d, folder, "a.pdf", "b.pdf")),
                 Ui.WhenTitled("Open", d => ChooseFiles(d, folder, "a.pdf")));
@@ -111,7 +111,7 @@ namespace LorsaRix.PdfProtect.Tests
             // released, then the empty part of the list is clicked.
             Ui.Run(mMain.Main, Ui.When<LorsaRix.Licensing.frmNag>(n => n.cmdContinue.PerformClick()), Ui.When<fMain>(f =>
             {
-                Ui.Call(f, "ListEmailsInLV", new object[] { files });
+                Ui.Call(f, "ListFilesInLV", new object[] { files });
                 Point from = Centre(f, 2), to = Centre(f, 0), empty = f.lvFiles.PointToScreen(new Point(f.lvFiles.Width / 2, f.lvFiles.Height - 30));
                 drag = Ui.Xdotool($"mousemove {from.X} {from.Y} mousedown 1 sleep 0.2 mousemove {from.X} {from.Y - 6} sleep 0.2 mousemove {to.X} {to.Y + 6} sleep 0.2 mousemove {to.X} {to.Y} sleep 0.2 mouseup 1 sleep 0.3 mousemove {empty.X} {empty.Y} click 1 sleep 0.3");
             }), new Ui.Step { Name = "the end of the drag", Match = f => f is fMain && drag.HasExited, Act = f =>
@@ -142,23 +142,23 @@ namespace LorsaRix.PdfProtect.Tests
             string status = null;
             Ui.StartProgram(f =>
             {
-                Ui.Call(f, "ListEmailsInLV", new object[] { files });
+                Ui.Call(f, "ListFilesInLV", new object[] { files });
                 f.lvFiles.Items[0].Selected = true;
                 f.cmdDelete.PerformClick();
                 afterRemove = f.lvFiles.Items.Count;
-                Ui.Call(f, "lvEmails_KeyDown", f.lvFiles, new KeyEventArgs(Keys.A | Keys.Control));
+                Ui.Call(f, "lvFiles_KeyDown", f.lvFiles, new KeyEventArgs(Keys.A | Keys.Control));
                 selectedAll = f.lvFiles.SelectedItems.Count;
-                Ui.Call(f, "lvEmails_KeyDown", f.lvFiles, new KeyEventArgs(Keys.Z | Keys.Control));
+                Ui.Call(f, "lvFiles_KeyDown", f.lvFiles, new KeyEventArgs(Keys.Z | Keys.Control));
                 selectedNone = f.lvFiles.SelectedItems.Count;
-                f.lblFolderName.Checked = false;
+                f.chkAllFiles.Checked = false;
                 checkedAfterHeader = f.lvFiles.CheckedItems.Count;
                 f.lvFiles.Items[0].Selected = true;
                 f.lvFiles.Items[1].Selected = true;
-                Ui.Call(f, "lvEmails_KeyDown", f.lvFiles, new KeyEventArgs(Keys.Delete));
+                Ui.Call(f, "lvFiles_KeyDown", f.lvFiles, new KeyEventArgs(Keys.Delete));
                 afterDeleteKey = f.lvFiles.Items.Count;
                 f.cmdClearList.PerformClick();
                 afterClear = f.lvFiles.Items.Count;
-                status = f.lblPSTsOpened.Text;
+                status = f.lblFilesInQueue.Text;
             });
             Assert.Equal(3, afterRemove);
             Assert.Equal(3, selectedAll);
@@ -178,16 +178,16 @@ namespace LorsaRix.PdfProtect.Tests
             string header = null;
             Ui.StartProgram(f =>
             {
-                Ui.Call(f, "ListEmailsInLV", new object[] { files });
-                Ui.Call(f, "lvEmails_ColumnClick", f.lvFiles, new ColumnClickEventArgs(1));
+                Ui.Call(f, "ListFilesInLV", new object[] { files });
+                Ui.Call(f, "lvFiles_ColumnClick", f.lvFiles, new ColumnClickEventArgs(1));
                 first = Names(f);
-                Ui.Call(f, "lvEmails_ColumnClick", f.lvFiles, new ColumnClickEventArgs(1));
+                Ui.Call(f, "lvFiles_ColumnClick", f.lvFiles, new ColumnClickEventArgs(1));
                 second = Names(f);
                 header = f.lvFiles.Columns[1].Text;
             });
             Ui.StartProgram(f =>
             {
-                Ui.Call(f, "ListEmailsInLV", new object[] { files });
+                Ui.Call(f, "ListFilesInLV", new object[] { files });
                 restarted = Names(f);
             });
             Assert.Equal(new[] { "small.pdf", "mid.pdf", "big.pdf" }, first);

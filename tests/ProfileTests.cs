@@ -24,8 +24,8 @@ namespace LorsaRix.PdfProtect.Tests
             string file = ReprocessTests.MakePdf(Ui.NewFolder(), "profile.pdf");
             Ui.StartProgram(f =>
             {
-                Ui.Call(f, "ListEmailsInLV", new object[] { new[] { file } });
-                f.cmdCombineToOnePdf.PerformClick();
+                Ui.Call(f, "ListFilesInLV", new object[] { new[] { file } });
+                f.cmdReprocessPdfs.PerformClick();
             }, new[] { Ui.When<fSaveFilesAsPdf>(d => { act(d); if (d.Visible) d.cmdCancel.PerformClick(); }) }.Concat(more).ToArray());
         }
 
@@ -107,8 +107,8 @@ namespace LorsaRix.PdfProtect.Tests
                 // A user who has no profile yet, and so never chose one.
                 foreach (string profile in Directory.GetFiles(mSecurityWatermark.GetTemplatesFolder())) File.Delete(profile);
                 mGlobal.objGlobalSettings.DefaultTemplateSecurity1 = "";
-                Ui.Call(f, "ListEmailsInLV", new object[] { new[] { file } });
-                f.cmdCombineToOnePdf.PerformClick();
+                Ui.Call(f, "ListFilesInLV", new object[] { new[] { file } });
+                f.cmdReprocessPdfs.PerformClick();
             },
                 Ui.When<fSaveFilesAsPdf>(d =>
                 {

@@ -54,10 +54,10 @@ namespace LorsaRix.PdfProtect.Tests
             Ui.StartProgram(f =>
             {
                 SaveProfile("Test profile", profile);
-                Ui.Call(f, "ListEmailsInLV", new object[] { files });
+                Ui.Call(f, "ListFilesInLV", new object[] { files });
                 // The user's window manager gives the main window the focus.
                 Ui.Xdotool("windowfocus --sync " + f.Handle).WaitForExit();
-                f.cmdCombineToOnePdf.PerformClick();
+                f.cmdReprocessPdfs.PerformClick();
                 after?.Invoke(f);
             }, new[] { Ui.When<fSaveFilesAsPdf>(d =>
             {
@@ -100,7 +100,7 @@ namespace LorsaRix.PdfProtect.Tests
             string folder = Ui.NewFolder();
             string[] files = { MakePdf(folder, "a.pdf"), MakePdf(folder, "b.pdf") };
             string progress = null;
-            Reprocess(files, PrintOnly, d => { }, f => progress = mMain.frmOutlookAlert.lblStatus.Text);
+            Reprocess(files, PrintOnly, d => { }, f => progress = mMain.frmProgress.lblStatus.Text);
             foreach (string file in files)
             {
                 Assert.Throws<BadPasswordException>(() => Open(file));
@@ -158,8 +158,8 @@ namespace LorsaRix.PdfProtect.Tests
             Ui.StartProgram(f =>
             {
                 SaveProfile("Test profile", PrintOnly);
-                Ui.Call(f, "ListEmailsInLV", new object[] { new[] { file } });
-                f.cmdCombineToOnePdf.PerformClick();
+                Ui.Call(f, "ListFilesInLV", new object[] { new[] { file } });
+                f.cmdReprocessPdfs.PerformClick();
             }, Ui.When<fSaveFilesAsPdf>(d =>
             {
                 d.lbTemplatesSecurity.SelectedItem = "Test profile";
@@ -212,7 +212,7 @@ namespace LorsaRix.PdfProtect.Tests
             string folder = Ui.NewFolder();
             string[] files = Enumerable.Range(1, 40).Select(i => MakePdf(folder, "many" + i + ".pdf")).ToArray();
             bool closed = false;
-            Reprocess(files, PrintOnly, d => { }, f => closed = !mMain.frmOutlookAlert.Visible,
+            Reprocess(files, PrintOnly, d => { }, f => closed = !mMain.frmProgress.Visible,
                 Ui.When<fProgress>(p => p.cmdCancel.PerformClick()));
             int protectedFiles = files.Count(file => Open(file, "open1").IsEncrypted());
             Assert.InRange(protectedFiles, 0, files.Length - 1);

@@ -17,7 +17,7 @@ namespace LorsaRix.PdfProtect.Tests
             int columns = 0;
             Ui.Run(mMain.Main,
                 Ui.When<frmNag>(n => { nag = n.lblDaysLeft.Text; n.cmdContinue.PerformClick(); }),
-                Ui.When<fMain>(f => { title = f.Text; columns = f.lvFiles.Columns.Count; status = f.lblPSTsOpened.Text; f.Close(); }));
+                Ui.When<fMain>(f => { title = f.Text; columns = f.lvFiles.Columns.Count; status = f.lblFilesInQueue.Text; f.Close(); }));
             Assert.Contains("14 days left", nag);
             Assert.Equal("LorsaRix PDF Protect (" + mFunctions.fncAppVersion() + ") FREE EDITION", title);
             Assert.Equal(6, columns);

@@ -12,7 +12,7 @@ namespace LorsaRix.PdfProtect
     {
         private const string SECTION = "UI";
 
-        public string strPSTFolder = "";
+        public string strPdfFolder = "";
         public int Col_File = 0;
         public int Col_Type = 0;
         public int Col_Created = 0;
@@ -27,7 +27,7 @@ namespace LorsaRix.PdfProtect
 
         public void ReadUICommon()
         {
-            strPSTFolder = Interaction.GetSetting(mGlobal.APP_TITLE, SECTION, "PSTFolder", "");
+            strPdfFolder = Interaction.GetSetting(mGlobal.APP_TITLE, SECTION, "PSTFolder", "");
             Col_File = ReadInteger("Col_File");
             Col_Type = ReadInteger("Col_Type");
             Col_Created = ReadInteger("Col_Created");
@@ -43,7 +43,7 @@ namespace LorsaRix.PdfProtect
 
         public void SaveUICommon()
         {
-            Interaction.SaveSetting(mGlobal.APP_TITLE, SECTION, "PSTFolder", strPSTFolder);
+            Interaction.SaveSetting(mGlobal.APP_TITLE, SECTION, "PSTFolder", strPdfFolder);
             Interaction.SaveSetting(mGlobal.APP_TITLE, SECTION, "Col_File", Conversions.ToString(Col_File));
             Interaction.SaveSetting(mGlobal.APP_TITLE, SECTION, "Col_Type", Conversions.ToString(Col_Type));
             Interaction.SaveSetting(mGlobal.APP_TITLE, SECTION, "Col_Created", Conversions.ToString(Col_Created));

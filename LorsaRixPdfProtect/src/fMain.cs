@@ -75,7 +75,7 @@ namespace LorsaRix.PdfProtect
             this.ilFiles = new System.Windows.Forms.ImageList(this.components);
             this.sbBar = new System.Windows.Forms.StatusStrip();
             this.lblFilter = new System.Windows.Forms.ToolStripStatusLabel();
-            this.lblPSTsOpened = new System.Windows.Forms.ToolStripStatusLabel();
+            this.lblFilesInQueue = new System.Windows.Forms.ToolStripStatusLabel();
             this.lblVersion = new System.Windows.Forms.ToolStripStatusLabel();
             this.lblLoadingFolder = new System.Windows.Forms.ToolStripStatusLabel();
             this.pbLoadingFolder = new System.Windows.Forms.ToolStripProgressBar();
@@ -89,7 +89,7 @@ namespace LorsaRix.PdfProtect
             this.ToolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
             this.cmdDelete = new System.Windows.Forms.ToolStripButton();
             this.ToolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-            this.cmdCombineToOnePdf = new System.Windows.Forms.ToolStripButton();
+            this.cmdReprocessPdfs = new System.Windows.Forms.ToolStripButton();
             this.ToolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
             this.cmdHelp = new System.Windows.Forms.ToolStripDropDownButton();
             this.HelpManualToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -102,7 +102,7 @@ namespace LorsaRix.PdfProtect
             this.AboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tlpFolder = new System.Windows.Forms.TableLayoutPanel();
             this.tlpFolderTop = new System.Windows.Forms.TableLayoutPanel();
-            this.lblFolderName = new System.Windows.Forms.CheckBox();
+            this.chkAllFiles = new System.Windows.Forms.CheckBox();
             this.SaveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
             this.OpenFileDialog1 = new System.Windows.Forms.OpenFileDialog();
             this.FBD = new System.Windows.Forms.FolderBrowserDialog();
@@ -137,7 +137,7 @@ namespace LorsaRix.PdfProtect
             // 
             // sbBar
             // 
-            this.sbBar.Items.AddRange(new ToolStripItem[] { this.lblFilter, this.lblPSTsOpened, this.lblVersion, this.lblLoadingFolder, this.pbLoadingFolder, this.cbCancelLoading });
+            this.sbBar.Items.AddRange(new ToolStripItem[] { this.lblFilter, this.lblFilesInQueue, this.lblVersion, this.lblLoadingFolder, this.pbLoadingFolder, this.cbCancelLoading });
             this.sbBar.Location = new System.Drawing.Point(0, 605);
             this.sbBar.Name = "sbBar";
             this.sbBar.Size = new System.Drawing.Size(875, 22);
@@ -151,14 +151,14 @@ namespace LorsaRix.PdfProtect
             this.lblFilter.Size = new System.Drawing.Size(0, 17);
             this.lblFilter.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // lblPSTsOpened
+            // lblFilesInQueue
             // 
-            this.lblPSTsOpened.AutoSize = false;
-            this.lblPSTsOpened.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.lblPSTsOpened.Name = "lblPSTsOpened";
-            this.lblPSTsOpened.Size = new System.Drawing.Size(200, 17);
-            this.lblPSTsOpened.Text = "Files in Queue List : None";
-            this.lblPSTsOpened.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lblFilesInQueue.AutoSize = false;
+            this.lblFilesInQueue.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.lblFilesInQueue.Name = "lblFilesInQueue";
+            this.lblFilesInQueue.Size = new System.Drawing.Size(200, 17);
+            this.lblFilesInQueue.Text = "Files in Queue List : None";
+            this.lblFilesInQueue.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // lblVersion
             // 
@@ -196,7 +196,7 @@ namespace LorsaRix.PdfProtect
             // 
             this.tb.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.tb.ImageScalingSize = new System.Drawing.Size(32, 32);
-            this.tb.Items.AddRange(new ToolStripItem[] { this.cmdAddFiles, this.ToolStripSeparator1, this.cmdAddFolders, this.ToolStripSeparator2, this.cmdClearList, this.ToolStripSeparator8, this.cmdDelete, this.ToolStripSeparator3, this.cmdCombineToOnePdf, this.ToolStripSeparator7, this.cmdHelp });
+            this.tb.Items.AddRange(new ToolStripItem[] { this.cmdAddFiles, this.ToolStripSeparator1, this.cmdAddFolders, this.ToolStripSeparator2, this.cmdClearList, this.ToolStripSeparator8, this.cmdDelete, this.ToolStripSeparator3, this.cmdReprocessPdfs, this.ToolStripSeparator7, this.cmdHelp });
             this.tb.Location = new System.Drawing.Point(0, 0);
             this.tb.Name = "tb";
             this.tb.Size = new System.Drawing.Size(875, 54);
@@ -265,15 +265,15 @@ namespace LorsaRix.PdfProtect
             this.ToolStripSeparator3.Name = "ToolStripSeparator3";
             this.ToolStripSeparator3.Size = new System.Drawing.Size(6, 54);
             // 
-            // cmdCombineToOnePdf
+            // cmdReprocessPdfs
             // 
-            this.cmdCombineToOnePdf.Image = (System.Drawing.Image)resources.GetObject("cmdCombineToOnePdf.Image");
-            this.cmdCombineToOnePdf.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.cmdCombineToOnePdf.Name = "cmdCombineToOnePdf";
-            this.cmdCombineToOnePdf.Size = new System.Drawing.Size(102, 51);
-            this.cmdCombineToOnePdf.Text = "Reprocess PDFs...";
-            this.cmdCombineToOnePdf.TextImageRelation = TextImageRelation.ImageAboveText;
-            this.cmdCombineToOnePdf.ToolTipText = "Combine the checked Files to One PDF file";
+            this.cmdReprocessPdfs.Image = (System.Drawing.Image)resources.GetObject("cmdReprocessPdfs.Image");
+            this.cmdReprocessPdfs.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.cmdReprocessPdfs.Name = "cmdReprocessPdfs";
+            this.cmdReprocessPdfs.Size = new System.Drawing.Size(102, 51);
+            this.cmdReprocessPdfs.Text = "Reprocess PDFs...";
+            this.cmdReprocessPdfs.TextImageRelation = TextImageRelation.ImageAboveText;
+            this.cmdReprocessPdfs.ToolTipText = "Combine the checked Files to One PDF file";
             // 
             // ToolStripSeparator7
             // 
@@ -362,7 +362,7 @@ namespace LorsaRix.PdfProtect
             this.tlpFolderTop.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 150.0F));
             this.tlpFolderTop.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20.0F));
             this.tlpFolderTop.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20.0F));
-            this.tlpFolderTop.Controls.Add(this.lblFolderName, 0, 0);
+            this.tlpFolderTop.Controls.Add(this.chkAllFiles, 0, 0);
             this.tlpFolderTop.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tlpFolderTop.Location = new System.Drawing.Point(0, 1);
             this.tlpFolderTop.Margin = new System.Windows.Forms.Padding(0, 1, 0, 0);
@@ -372,19 +372,19 @@ namespace LorsaRix.PdfProtect
             this.tlpFolderTop.Size = new System.Drawing.Size(875, 27);
             this.tlpFolderTop.TabIndex = 0;
             // 
-            // lblFolderName
+            // chkAllFiles
             // 
-            this.lblFolderName.AutoSize = true;
-            this.lblFolderName.Checked = true;
-            this.lblFolderName.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.lblFolderName.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lblFolderName.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.0F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblFolderName.Location = new System.Drawing.Point(3, 3);
-            this.lblFolderName.Name = "lblFolderName";
-            this.lblFolderName.Size = new System.Drawing.Size(719, 21);
-            this.lblFolderName.TabIndex = 0;
-            this.lblFolderName.Text = "List of PDF files";
-            this.lblFolderName.UseVisualStyleBackColor = true;
+            this.chkAllFiles.AutoSize = true;
+            this.chkAllFiles.Checked = true;
+            this.chkAllFiles.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chkAllFiles.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.chkAllFiles.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.0F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.chkAllFiles.Location = new System.Drawing.Point(3, 3);
+            this.chkAllFiles.Name = "chkAllFiles";
+            this.chkAllFiles.Size = new System.Drawing.Size(719, 21);
+            this.chkAllFiles.TabIndex = 0;
+            this.chkAllFiles.Text = "List of PDF files";
+            this.chkAllFiles.UseVisualStyleBackColor = true;
             // 
             // OpenFileDialog1
             // 
@@ -422,8 +422,8 @@ namespace LorsaRix.PdfProtect
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                System.Windows.Forms.ColumnClickEventHandler value1 = lvEmails_ColumnClick;
-                System.Windows.Forms.KeyEventHandler value2 = lvEmails_KeyDown;
+                System.Windows.Forms.ColumnClickEventHandler value1 = lvFiles_ColumnClick;
+                System.Windows.Forms.KeyEventHandler value2 = lvFiles_KeyDown;
                 var value3 = new DragEventHandler(lvFiles_DragEnter);
                 var value4 = new DragEventHandler(lvFiles_DragDrop);
                 var value5 = new MouseEventHandler(lvFiles_MouseMove);
@@ -577,30 +577,30 @@ namespace LorsaRix.PdfProtect
                 => _tlpFolderTop = value;
         }
 
-        private System.Windows.Forms.CheckBox _lblFolderName;
+        private System.Windows.Forms.CheckBox _chkAllFiles;
 
-        internal System.Windows.Forms.CheckBox lblFolderName
+        internal System.Windows.Forms.CheckBox chkAllFiles
         {
             get
             {
-                return _lblFolderName;
+                return _chkAllFiles;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                System.EventHandler value1 = lblFolderName_CheckedChanged;
-                System.Windows.Forms.CheckBox tempLblFolderName = _lblFolderName;
-                if (tempLblFolderName != null)
+                System.EventHandler value1 = chkAllFiles_CheckedChanged;
+                System.Windows.Forms.CheckBox tempChkAllFiles = _chkAllFiles;
+                if (tempChkAllFiles != null)
                 {
-                    tempLblFolderName.CheckedChanged -= value1;
+                    tempChkAllFiles.CheckedChanged -= value1;
                 }
 
-                _lblFolderName = value;
-                tempLblFolderName = _lblFolderName;
-                if (tempLblFolderName != null)
+                _chkAllFiles = value;
+                tempChkAllFiles = _chkAllFiles;
+                if (tempChkAllFiles != null)
                 {
-                    tempLblFolderName.CheckedChanged += value1;
+                    tempChkAllFiles.CheckedChanged += value1;
                 }
             }
         }
@@ -871,18 +871,18 @@ namespace LorsaRix.PdfProtect
                 => _ToolStripSeparator2 = value;
         }
 
-        private System.Windows.Forms.ToolStripStatusLabel _lblPSTsOpened;
+        private System.Windows.Forms.ToolStripStatusLabel _lblFilesInQueue;
 
-        internal System.Windows.Forms.ToolStripStatusLabel lblPSTsOpened
+        internal System.Windows.Forms.ToolStripStatusLabel lblFilesInQueue
         {
             get
             {
-                return _lblPSTsOpened;
+                return _lblFilesInQueue;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
-                => _lblPSTsOpened = value;
+                => _lblFilesInQueue = value;
         }
 
         private System.Windows.Forms.ToolStripStatusLabel _lblLoadingFolder;
@@ -1025,30 +1025,30 @@ namespace LorsaRix.PdfProtect
             }
         }
 
-        private System.Windows.Forms.ToolStripButton _cmdCombineToOnePdf;
+        private System.Windows.Forms.ToolStripButton _cmdReprocessPdfs;
 
-        internal System.Windows.Forms.ToolStripButton cmdCombineToOnePdf
+        internal System.Windows.Forms.ToolStripButton cmdReprocessPdfs
         {
             get
             {
-                return _cmdCombineToOnePdf;
+                return _cmdReprocessPdfs;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                System.EventHandler value1 = cmdCombineToOnePdf_Click;
-                System.Windows.Forms.ToolStripButton tempCmdCombineToOnePdf = _cmdCombineToOnePdf;
-                if (tempCmdCombineToOnePdf != null)
+                System.EventHandler value1 = cmdReprocessPdfs_Click;
+                System.Windows.Forms.ToolStripButton tempCmdReprocessPdfs = _cmdReprocessPdfs;
+                if (tempCmdReprocessPdfs != null)
                 {
-                    tempCmdCombineToOnePdf.Click -= value1;
+                    tempCmdReprocessPdfs.Click -= value1;
                 }
 
-                _cmdCombineToOnePdf = value;
-                tempCmdCombineToOnePdf = _cmdCombineToOnePdf;
-                if (tempCmdCombineToOnePdf != null)
+                _cmdReprocessPdfs = value;
+                tempCmdReprocessPdfs = _cmdReprocessPdfs;
+                if (tempCmdReprocessPdfs != null)
                 {
-                    tempCmdCombineToOnePdf.Click += value1;
+                    tempCmdReprocessPdfs.Click += value1;
                 }
             }
         }
@@ -1120,7 +1120,7 @@ namespace LorsaRix.PdfProtect
         private void SortFilesList(int columnIndex)
         {
             System.Windows.Forms.ListView listView = lvFiles;
-            mListViewFunctions.lvwBooks_ColumnClick(ref listView, ref m_SortingColumn, columnIndex);
+            mListViewFunctions.SortListViewByColumn(ref listView, ref m_SortingColumn, columnIndex);
             lvFiles = listView;
         }
 
@@ -1141,7 +1141,7 @@ namespace LorsaRix.PdfProtect
                     return;
                 }
 
-                ListEmailsInLV(files);
+                ListFilesInLV(files);
             }
             catch (Exception ex)
             {
@@ -1149,14 +1149,14 @@ namespace LorsaRix.PdfProtect
             }
         }
 
-        private void ListEmailsInLV(string[] strPSTFiles)
+        private void ListFilesInLV(string[] strFiles)
         {
             try
             {
                 blnCancelLoading = false;
                 int fileCount = 0;
                 int listCount = lvFiles.Items.Count;
-                fileCount = strPSTFiles.Count();
+                fileCount = strFiles.Count();
                 if (fileCount > 0)
                 {
                     pbLoadingFolder.Maximum = fileCount;
@@ -1164,7 +1164,7 @@ namespace LorsaRix.PdfProtect
                     lblLoadingFolder.Visible = true;
                     cbCancelLoading.Visible = true;
                     int progress = 0;
-                    foreach (string file in strPSTFiles)
+                    foreach (string file in strFiles)
                     {
                         if (mFileHandling.IsPdfFile(file))
                         {
@@ -1341,7 +1341,7 @@ namespace LorsaRix.PdfProtect
         {
             try
             {
-                lblPSTsOpened.Text = "Files in Queue List : " + Conversions.ToString(lvFiles.Items.Count);
+                lblFilesInQueue.Text = "Files in Queue List : " + Conversions.ToString(lvFiles.Items.Count);
             }
             catch (Exception ex)
             {
@@ -1425,9 +1425,9 @@ namespace LorsaRix.PdfProtect
                 string[] files = null;
                 // The last-used folder is only applied when it still exists, otherwise the dialog
                 // uses its own default.
-                if (Directory.Exists(mMain.objUISettings.strPSTFolder))
+                if (Directory.Exists(mMain.objUISettings.strPdfFolder))
                 {
-                    OpenFileDialog1.InitialDirectory = mMain.objUISettings.strPSTFolder;
+                    OpenFileDialog1.InitialDirectory = mMain.objUISettings.strPdfFolder;
                 }
 
                 OpenFileDialog1.Filter = strFilter;
@@ -1443,7 +1443,7 @@ namespace LorsaRix.PdfProtect
                         // saved immediately rather than on close.
                         if (File.Exists(firstFile))
                         {
-                            mMain.objUISettings.strPSTFolder = mFileHandling.fncGetFolderPath(firstFile);
+                            mMain.objUISettings.strPdfFolder = mFileHandling.fncGetFolderPath(firstFile);
                             mMain.objUISettings.SaveUICommon();
                         }
                     }
@@ -1722,7 +1722,7 @@ namespace LorsaRix.PdfProtect
             }
         }
 
-        private void lblFolderName_CheckedChanged(object sender, EventArgs e)
+        private void chkAllFiles_CheckedChanged(object sender, EventArgs e)
         {
             try
             {
@@ -1730,7 +1730,7 @@ namespace LorsaRix.PdfProtect
                 {
                     // The header checkbox sets every item to its own state, overriding individual
                     // checks.
-                    item.Checked = lblFolderName.Checked;
+                    item.Checked = chkAllFiles.Checked;
                 }
             }
             catch (Exception ex)
@@ -1752,8 +1752,8 @@ namespace LorsaRix.PdfProtect
                         // The queue is built only after the options dialog returns OK, since the
                         // output choice it reads comes from that dialog.
                         UpdateFilesQueue();
-                        mMain.frmOutlookAlert = new fProgress();
-                        mMain.frmOutlookAlert.ShowDialog(this);
+                        mMain.frmProgress = new fProgress();
+                        mMain.frmProgress.ShowDialog(this);
                     }
                 }
             }
@@ -1829,7 +1829,7 @@ namespace LorsaRix.PdfProtect
             }
         }
 
-        private void lvEmails_ColumnClick(object sender, ColumnClickEventArgs e)
+        private void lvFiles_ColumnClick(object sender, ColumnClickEventArgs e)
         {
             try
             {
@@ -1881,7 +1881,7 @@ namespace LorsaRix.PdfProtect
             mMain.OpenHelpPDFFile();
         }
 
-        private void lvEmails_KeyDown(object sender, KeyEventArgs e)
+        private void lvFiles_KeyDown(object sender, KeyEventArgs e)
         {
             try
             {
@@ -1962,7 +1962,7 @@ namespace LorsaRix.PdfProtect
             }
         }
 
-        private void cmdCombineToOnePdf_Click(object sender, EventArgs e)
+        private void cmdReprocessPdfs_Click(object sender, EventArgs e)
         {
             subReprocessPDFs();
         }

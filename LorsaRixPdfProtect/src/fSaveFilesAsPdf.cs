@@ -17,7 +17,7 @@ namespace LorsaRix.PdfProtect
     {
         public fSaveFilesAsPdf()
         {
-            Load += fSaveAsPdf_Load;
+            Load += fSaveFilesAsPdf_Load;
             InitializeComponent();
         }
 
@@ -65,7 +65,7 @@ namespace LorsaRix.PdfProtect
             optOriginalFile = new System.Windows.Forms.RadioButton();
             optBackUpFile = new System.Windows.Forms.RadioButton();
             optCustomFolder = new System.Windows.Forms.RadioButton();
-            il17 = new System.Windows.Forms.ImageList(components);
+            ilProfileButtons = new System.Windows.Forms.ImageList(components);
             Label14 = new System.Windows.Forms.Label();
             cbRemoveSecurity = new System.Windows.Forms.Button();
             cbNewSecurity = new System.Windows.Forms.Button();
@@ -217,15 +217,15 @@ namespace LorsaRix.PdfProtect
             optCustomFolder.Text = "Save in the following folder";
             optCustomFolder.UseVisualStyleBackColor = true;
             // 
-            // il17
+            // ilProfileButtons
             // 
-            il17.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject("il17.ImageStream");
-            il17.TransparentColor = System.Drawing.Color.Transparent;
-            il17.Images.SetKeyName(0, "save");
-            il17.Images.SetKeyName(1, "new");
-            il17.Images.SetKeyName(2, "delete");
-            il17.Images.SetKeyName(3, "image");
-            il17.Images.SetKeyName(4, "edit");
+            ilProfileButtons.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject("ilProfileButtons.ImageStream");
+            ilProfileButtons.TransparentColor = System.Drawing.Color.Transparent;
+            ilProfileButtons.Images.SetKeyName(0, "save");
+            ilProfileButtons.Images.SetKeyName(1, "new");
+            ilProfileButtons.Images.SetKeyName(2, "delete");
+            ilProfileButtons.Images.SetKeyName(3, "image");
+            ilProfileButtons.Images.SetKeyName(4, "edit");
             // 
             // Label14
             // 
@@ -241,7 +241,7 @@ namespace LorsaRix.PdfProtect
             // 
             cbRemoveSecurity.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
             cbRemoveSecurity.ImageKey = "delete";
-            cbRemoveSecurity.ImageList = il17;
+            cbRemoveSecurity.ImageList = ilProfileButtons;
             cbRemoveSecurity.Location = new System.Drawing.Point(436, 158);
             cbRemoveSecurity.Name = "cbRemoveSecurity";
             cbRemoveSecurity.Size = new System.Drawing.Size(96, 24);
@@ -254,7 +254,7 @@ namespace LorsaRix.PdfProtect
             // 
             cbNewSecurity.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
             cbNewSecurity.ImageKey = "new";
-            cbNewSecurity.ImageList = il17;
+            cbNewSecurity.ImageList = ilProfileButtons;
             cbNewSecurity.Location = new System.Drawing.Point(436, 128);
             cbNewSecurity.Name = "cbNewSecurity";
             cbNewSecurity.Size = new System.Drawing.Size(96, 24);
@@ -267,7 +267,7 @@ namespace LorsaRix.PdfProtect
             // 
             cbEditSecurity.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
             cbEditSecurity.ImageKey = "edit";
-            cbEditSecurity.ImageList = il17;
+            cbEditSecurity.ImageList = ilProfileButtons;
             cbEditSecurity.Location = new System.Drawing.Point(436, 98);
             cbEditSecurity.Name = "cbEditSecurity";
             cbEditSecurity.Size = new System.Drawing.Size(96, 24);
@@ -389,7 +389,7 @@ namespace LorsaRix.PdfProtect
         internal RadioButton optOriginalFile { get; set; }
         internal RadioButton optBackUpFile { get; set; }
         internal RadioButton optCustomFolder { get; set; }
-        internal ImageList il17 { get; set; }
+        internal ImageList ilProfileButtons { get; set; }
         internal Label Label14 { get; set; }
         private Button _cbRemoveSecurity;
 
@@ -594,7 +594,7 @@ namespace LorsaRix.PdfProtect
             {
             }
         }
-        private void fSaveAsPdf_Load(System.Object sender, EventArgs e)
+        private void fSaveFilesAsPdf_Load(System.Object sender, EventArgs e)
         {
             subloadOtherOptions();
         }

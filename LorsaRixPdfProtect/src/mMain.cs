@@ -13,7 +13,7 @@ namespace LorsaRix.PdfProtect
 {
     public static class mMain
     {
-        public static fProgress frmOutlookAlert = null;
+        public static fProgress frmProgress = null;
         public static fMain frmMain = null;
         public static cUISettings objUISettings = new cUISettings();
         public static string ProcessedPDFFiles = "";
@@ -27,7 +27,7 @@ namespace LorsaRix.PdfProtect
             try
             {
                 frmMain = null;
-                frmOutlookAlert = null;
+                frmProgress = null;
                 mGlobal.objGlobalSettings = null;
                 objUISettings = null;
             }

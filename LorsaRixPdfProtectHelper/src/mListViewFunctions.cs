@@ -50,9 +50,9 @@ namespace LorsaRix.PdfProtectHelper
 		/// ascending and "< " when descending: clicking it again reverses the order, while a new
 		/// column starts ascending and the old one loses its marker.
 		/// </summary>
-		public static void lvwBooks_ColumnClick(ref ListView lvwBooks, ref ColumnHeader m_SortingColumn, int intColumn)
+		public static void SortListViewByColumn(ref ListView lvwList, ref ColumnHeader m_SortingColumn, int intColumn)
 		{
-			ColumnHeader new_sorting_column = lvwBooks.Columns[intColumn];
+			ColumnHeader new_sorting_column = lvwList.Columns[intColumn];
 			SortOrder sort_order = SortOrder.Ascending;
 			if (m_SortingColumn != null)
 			{
@@ -67,8 +67,8 @@ namespace LorsaRix.PdfProtectHelper
 			}
 			m_SortingColumn = new_sorting_column;
 			m_SortingColumn.Text = (sort_order == SortOrder.Ascending ? "> " : "< ") + m_SortingColumn.Text;
-			lvwBooks.ListViewItemSorter = new ListViewComparer(intColumn, sort_order);
-			lvwBooks.Sort();
+			lvwList.ListViewItemSorter = new ListViewComparer(intColumn, sort_order);
+			lvwList.Sort();
 		}
 		
 		public partial class ListViewComparer : IComparer
