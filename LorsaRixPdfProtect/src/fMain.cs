@@ -1386,7 +1386,7 @@ namespace LorsaRix.PdfProtect
                         // fails, the item is still added without an icon.
                         try
                         {
-                            ilFiles.Images.Add(extensionWithoutDot, (System.Drawing.Image)My.Resources.files.blank);
+                            ilFiles.Images.Add(extensionWithoutDot, My.Resources.files.blank);
                         }
                         catch (Exception)
                         {
@@ -1611,16 +1611,14 @@ namespace LorsaRix.PdfProtect
                     colType = 100;
                 }
 
-                System.Windows.Forms.ListView listView = lvFiles;
                 // Columns are created here with names matching the Col_ keys that SaveUISettings
                 // reads back; renaming one breaks the save lookup.
-                listView.Columns.Add("Col_File", "File Name", colFile).Tag = "Col_File";
-                listView.Columns.Add("Col_Size", "Size", colSize).Tag = "Col_Size";
-                listView.Columns.Add("Col_Type", "Type", colType).Tag = "Col_Type";
-                listView.Columns.Add("Col_Created", "Created", colCreated).Tag = "Col_Created";
-                listView.Columns.Add("Col_Modified", "Modified", colModified).Tag = "Col_Modified";
-                listView.Columns.Add("Col_Folder", "Folder", colFolder).Tag = "Col_Folder";
-                listView = null;
+                lvFiles.Columns.Add("Col_File", "File Name", colFile).Tag = "Col_File";
+                lvFiles.Columns.Add("Col_Size", "Size", colSize).Tag = "Col_Size";
+                lvFiles.Columns.Add("Col_Type", "Type", colType).Tag = "Col_Type";
+                lvFiles.Columns.Add("Col_Created", "Created", colCreated).Tag = "Col_Created";
+                lvFiles.Columns.Add("Col_Modified", "Modified", colModified).Tag = "Col_Modified";
+                lvFiles.Columns.Add("Col_Folder", "Folder", colFolder).Tag = "Col_Folder";
                 int formWidth = mMain.objUISettings.Form_Width;
                 int formHeight = mMain.objUISettings.Form_Height;
                 // Saved sizes smaller than 800 by 500 are raised to that minimum so the window

@@ -77,7 +77,7 @@ namespace LorsaRix.PdfProtect
             // 
             // Label2
             // 
-            Label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 14f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("0"));
+            Label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 14f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             Label2.Location = new System.Drawing.Point(67, 22);
             Label2.Name = "Label2";
             Label2.Size = new System.Drawing.Size(703, 39);
@@ -86,7 +86,7 @@ namespace LorsaRix.PdfProtect
             // 
             // tbDestinationFolder
             // 
-            tbDestinationFolder.Font = new System.Drawing.Font("Microsoft Sans Serif", 10f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("0"));
+            tbDestinationFolder.Font = new System.Drawing.Font("Microsoft Sans Serif", 10f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             tbDestinationFolder.Location = new System.Drawing.Point(40, 409);
             tbDestinationFolder.Name = "tbDestinationFolder";
             tbDestinationFolder.Size = new System.Drawing.Size(594, 23);
@@ -230,7 +230,7 @@ namespace LorsaRix.PdfProtect
             // Label14
             // 
             Label14.BackColor = System.Drawing.SystemColors.InactiveCaption;
-            Label14.Font = new System.Drawing.Font("Tahoma", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("0"));
+            Label14.Font = new System.Drawing.Font("Tahoma", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             Label14.Location = new System.Drawing.Point(16, 71);
             Label14.Name = "Label14";
             Label14.Size = new System.Drawing.Size(775, 15);

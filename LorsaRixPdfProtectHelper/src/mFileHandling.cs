@@ -116,8 +116,7 @@ namespace LorsaRix.PdfProtectHelper
 			string strComputerURL = Strings.LCase(strURL);
 			strComputerURL = Strings.Replace(strComputerURL, "http://", "", 1, -1, CompareMethod.Binary);
 			strComputerURL = Strings.Replace(strComputerURL, "https://", "", 1, -1, CompareMethod.Binary);
-			string functionReturnValue = fncClearEndSlash(strComputerURL);
-			return functionReturnValue;
+			return fncClearEndSlash(strComputerURL);
 		}
 		
 		/// <summary>
@@ -136,13 +135,12 @@ namespace LorsaRix.PdfProtectHelper
 					// InStr is 1-based and returns 0 when nothing more is found, which ends the
 					// loop.
 					lngInstrPosition = Strings.InStr(lngInstrPosition, strText, strFind, lngCompare);
-					int lngDiag = lngInstrPosition;
 					if (lngInstrPosition > 0)
 					{
-						lngOcc = Convert.ToInt32(lngOcc + 1);
+						lngOcc = lngOcc + 1;
 						// Skipping past the whole match is what keeps the matches from
 						// overlapping.
-						lngInstrPosition = Convert.ToInt32(lngInstrPosition + Strings.Len(strFind));
+						lngInstrPosition = lngInstrPosition + Strings.Len(strFind);
 					}
 				} while (lngInstrPosition != 0);
 				functionReturnValue = lngOcc;
@@ -162,47 +160,29 @@ namespace LorsaRix.PdfProtectHelper
 		/// </summary>
 		public static bool SafeFileDelete(string FileName)
 		{
-			int intErr = 10;
 			if (My.MyProject.Computer.FileSystem.FileExists(FileName))
 			{
-				intErr = 20;
 				int Count = 1;
 				do
 				{
-					intErr = 30;
 					try
 					{
-						intErr = 40;
 						My.MyProject.Computer.FileSystem.DeleteFile(FileName);
-						intErr = 50;
 						break;
 					}
 					catch (Exception ex)
 					{
-						Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex, intErr);
-						Exception err = ex;
-						intErr = 70;
-						if (Count == 5)
+						Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
+						if (Count != 5)
 						{
-							intErr = 80;
-							intErr = 90;
-						}
-						else
-						{
-							intErr = 100;
 							System.Threading.Thread.Sleep(1000);
-							intErr = 110;
 						}
-						intErr = 120;
 						Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 					}
 					
-					intErr = 130;
-					Count = Convert.ToInt32(Count + 1);
+					Count = Count + 1;
 				} while (Count <= 5);
-				intErr = 140;
 			}
-			intErr = 150;
 			return My.MyProject.Computer.FileSystem.FileExists(FileName);
 		}
 		
@@ -214,51 +194,32 @@ namespace LorsaRix.PdfProtectHelper
 		/// </summary>
 		public static bool SafeFileCopy(string SourceFileName, string destinationFileName)
 		{
-			int intErr = 0;
 			if (Operators.CompareString(SourceFileName, destinationFileName, false) != 0)
 			{
-				intErr = 10;
 				if (My.MyProject.Computer.FileSystem.FileExists(SourceFileName))
 				{
-					intErr = 20;
 					int Count = 1;
 					do
 					{
-						intErr = 30;
 						try
 						{
 							My.MyProject.Computer.FileSystem.CopyFile(SourceFileName, destinationFileName, true);
-							intErr = 40;
-							intErr = 50;
 							break;
 						}
 						catch (Exception ex)
 						{
-							Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex, intErr);
-							Exception err = ex;
-							intErr = 70;
-							if (Count == 5)
+							Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
+							if (Count != 5)
 							{
-								intErr = 80;
-								intErr = 90;
-							}
-							else
-							{
-								intErr = 100;
 								System.Threading.Thread.Sleep(1000);
-								intErr = 110;
 							}
-							intErr = 120;
 							Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 						}
 						
-						intErr = 130;
-						Count = Convert.ToInt32(Count + 1);
+						Count = Count + 1;
 					} while (Count <= 5);
-					intErr = 140;
 				}
 			}
-			intErr = 150;
 			return My.MyProject.Computer.FileSystem.FileExists(destinationFileName);
 		}
 		
@@ -269,50 +230,32 @@ namespace LorsaRix.PdfProtectHelper
 		/// </summary>
 		public static bool SafeFileRename(string FileName, string strFinalPDFName)
 		{
-			int intErr = 0;
 			if (Operators.CompareString(FileName, strFinalPDFName, false) != 0)
 			{
-				intErr = 10;
 				if (My.MyProject.Computer.FileSystem.FileExists(FileName))
 				{
-					intErr = 20;
 					int Count = 1;
 					do
 					{
-						intErr = 30;
 						try
 						{
 							My.MyProject.Computer.FileSystem.RenameFile(FileName, strFinalPDFName);
-							intErr = 50;
 							break;
 						}
 						catch (Exception ex)
 						{
-							Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex, intErr);
-							Exception err = ex;
-							intErr = 70;
-							if (Count == 5)
+							Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
+							if (Count != 5)
 							{
-								intErr = 80;
-								intErr = 90;
-							}
-							else
-							{
-								intErr = 100;
 								System.Threading.Thread.Sleep(1000);
-								intErr = 110;
 							}
-							intErr = 120;
 							Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 						}
 						
-						intErr = 130;
-						Count = Convert.ToInt32(Count + 1);
+						Count = Count + 1;
 					} while (Count <= 5);
-					intErr = 140;
 				}
 			}
-			intErr = 150;
 			return My.MyProject.Computer.FileSystem.FileExists(FileName);
 		}
 		
@@ -335,7 +278,6 @@ namespace LorsaRix.PdfProtectHelper
 			catch (Exception ex)
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				Exception e = ex;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 				return true;
 			}
@@ -359,22 +301,22 @@ namespace LorsaRix.PdfProtectHelper
 				string strResult = "";
 				if (BytesCaller >= TB)
 				{
-					double TBCaller = Convert.ToDouble(BytesCaller / TB);
+					double TBCaller = BytesCaller / TB;
 					strResult = Strings.FormatNumber(TBCaller, 2) + " TB";
 				}
 				else if (BytesCaller >= GB && BytesCaller <= TB - 1)
 				{
-					double GBCaller = Convert.ToDouble(BytesCaller / GB);
+					double GBCaller = BytesCaller / GB;
 					strResult = Strings.FormatNumber(GBCaller, 2) + " GB";
 				}
 				else if (BytesCaller >= MB && BytesCaller <= GB - 1)
 				{
-					double MBCaller = Convert.ToDouble(BytesCaller / MB);
+					double MBCaller = BytesCaller / MB;
 					strResult = Strings.FormatNumber(MBCaller, 2) + " MB";
 				}
 				else if (BytesCaller >= KB && BytesCaller <= MB - 1)
 				{
-					double KBCaller = Convert.ToDouble(BytesCaller / KB);
+					double KBCaller = BytesCaller / KB;
 					strResult = Strings.FormatNumber(KBCaller, 2) + " KB";
 				}
 				else if (BytesCaller >= 0 && BytesCaller <= KB - 1)
@@ -391,7 +333,6 @@ namespace LorsaRix.PdfProtectHelper
 			catch (Exception ex)
 			{
 				Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-				Exception Ex = ex;
 				Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 				return "";
 			}

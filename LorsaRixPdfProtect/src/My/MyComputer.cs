@@ -9,7 +9,7 @@ namespace LorsaRix.PdfProtect.My
     {
         /// <summary>
         /// Empty constructor. All behaviour comes from Microsoft.VisualBasic.Devices.Computer,
-        /// which the FileSystem calls in Main.cs reach through My.MyProject.Computer.
+        /// which the FileSystem calls in mMain reach through My.MyProject.Computer.
         /// </summary>
         [global::System.Diagnostics.DebuggerHidden()]
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
