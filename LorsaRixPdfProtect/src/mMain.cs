@@ -346,13 +346,13 @@ namespace LorsaRix.PdfProtect
         /// Builds the iTextSharp permission bit mask from the template's allow flags. The flags are
         /// only used when a permissions password was given. Returns 0 if an exception is caught.
         /// </summary>
-        private static int GetChosenPermissions(bool blnOwnerPassword, mSecurityWatermark.sPDFSecurity PDFSecurity)
+        private static int GetChosenPermissions(bool blnPermissionsPassword, mSecurityWatermark.sPDFSecurity PDFSecurity)
         {
             try
             {
                 int intPermissions = 0;
 
-                if (blnOwnerPassword == true)
+                if (blnPermissionsPassword == true)
                 {
                     if (PDFSecurity.blnAllowPrinting)
                         intPermissions = iTextSharp.text.pdf.PdfWriter.ALLOW_PRINTING | iTextSharp.text.pdf.PdfWriter.ALLOW_DEGRADED_PRINTING;
